@@ -23,8 +23,8 @@ namespace ZendaRio.JY.GUI.Slider
             set
             {
                 // The equality test uses double.Epsilon, so it is effectively exact. An unchanged
-                // value raises no event.
-                if (IsSameDouble(value, _value))
+                // value, once clamped, raises no event.
+                if (IsSameDouble(Math.Max(_minimum, Math.Min(_maximum, value)), _value))
                 {
                     return;
                 }
