@@ -37,6 +37,9 @@ namespace ZendaRio.JY.GUI.Slider
             {
                 textBox.Leave += (sender, e) => ValueTextBox.OnLeave((TextBox)sender);
                 textBox.KeyDown += (sender, e) => ValueTextBox.OnKeyDown((TextBox)sender, e.KeyCode);
+                // Left out of the tab order, so tabbing and activation focus the slider, whose keys
+                // step the value, and not a box inside it.
+                textBox.TabStop = false;
                 Controls.Add(textBox);
             }
             // ValueComponent reads NumberOfDivisions, and ValueTextBox reads the text boxes and

@@ -206,6 +206,8 @@ namespace ZendaRio.JY.GUI.Tests
         [Fact]
         public void KeysStepTheValue()
         {
+            Mouse("OnMouseDown", new PointF(1, _slide.Height - 1));
+            Assert.True(_slide.Focused);
             _slide.SmallChange = 0.5;
             _slide.LargeChange = 3;
             Assert.True((bool)typeof(Control).GetMethod("IsInputKey", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -224,7 +226,6 @@ namespace ZendaRio.JY.GUI.Tests
         public void TypingANumberInAValueBoxSetsTheValue()
         {
             _slide.TextBoxStyle = TickStyle.Both;
-            _slide.textBox2.Focus();
             _slide.textBox2.Text = "4.25";
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(_slide.textBox2, new object[] { new KeyEventArgs(Keys.Enter) });
