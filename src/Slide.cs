@@ -49,8 +49,8 @@ namespace ZendaRio.JY.GUI.Slider
             Tick = new HorizontalTick(this);
             TickText = new HorizontalTickText(this);
             ValueTextBox = new HorizontalValueTextBox(this);
+            // Resizing lays the parts out.
             Size = new Size(300, 60);
-            ResizeAndRepaint();
         }
 
         public Orientation Orientation
