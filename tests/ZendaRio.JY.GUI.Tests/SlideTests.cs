@@ -27,15 +27,15 @@ namespace ZendaRio.JY.GUI.Tests
             _form.Dispose();
         }
 
-        private void Call(string method, params object[] args)
+        private static object Call(Control control, string method, params object[] args)
         {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null,
-                Array.ConvertAll(args, a => a.GetType()), null).Invoke(_slide, args);
+            return typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null,
+                Array.ConvertAll(args, a => a.GetType()), null).Invoke(control, args);
         }
 
         private void Mouse(string method, PointF point)
         {
-            Call(method, new MouseEventArgs(MouseButtons.Left, 1, (int)point.X, (int)point.Y, 0));
+            Call(_slide, method, new MouseEventArgs(MouseButtons.Left, 1, (int)point.X, (int)point.Y, 0));
         }
 
         private Bitmap Render()
@@ -197,7 +197,7 @@ namespace ZendaRio.JY.GUI.Tests
             Assert.Equal(5, _slide.Value);
 
             _slide.TrackerStyle = TrackerStyle.Hide;
-            Call("OnMouseEnter", EventArgs.Empty);
+            Call(_slide, "OnMouseEnter", EventArgs.Empty);
             Mouse("OnMouseDown", onTrackerOnly);
             Mouse("OnMouseMove", new PointF(tracker.Right + 60, tracker.Top + 1));
             Assert.True(_slide.Value > 5);
@@ -210,14 +210,13 @@ namespace ZendaRio.JY.GUI.Tests
             Assert.True(_slide.Focused);
             _slide.SmallChange = 0.5;
             _slide.LargeChange = 3;
-            Assert.True((bool)typeof(Control).GetMethod("IsInputKey", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(_slide, new object[] { Keys.Left }));
+            Assert.True((bool)Call(_slide, "IsInputKey", Keys.Left));
 
             double[] expected = { 0.5, 1, 0.5, 0, 3, 0, 10, 0 };
             Keys[] keys = { Keys.Right, Keys.Up, Keys.Left, Keys.Down, Keys.PageUp, Keys.PageDown, Keys.End, Keys.Home };
             for (int i = 0; i < keys.Length; i++)
             {
-                Call("OnKeyDown", new KeyEventArgs(keys[i]));
+                Call(_slide, "OnKeyDown", new KeyEventArgs(keys[i]));
                 Assert.Equal(expected[i], _slide.Value);
             }
         }
@@ -227,20 +226,17 @@ namespace ZendaRio.JY.GUI.Tests
         {
             _slide.TextBoxStyle = TickStyle.Both;
             _slide.textBox2.Text = "4.25";
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(_slide.textBox2, new object[] { new KeyEventArgs(Keys.Enter) });
+            Call(_slide.textBox2, "OnKeyDown", new KeyEventArgs(Keys.Enter));
             Assert.Equal(4.25, _slide.Value);
             Assert.Equal("4.25", _slide.textBox1.Text);
 
             _slide.textBox1.Text = "abc";
-            typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(_slide.textBox1, new object[] { EventArgs.Empty });
+            Call(_slide.textBox1, "OnLeave", EventArgs.Empty);
             Assert.Equal(4.25, _slide.Value);
             Assert.Equal("abc", _slide.textBox1.Text);
 
             _slide.textBox1.Text = "99";
-            typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(_slide.textBox1, new object[] { EventArgs.Empty });
+            Call(_slide.textBox1, "OnLeave", EventArgs.Empty);
             Assert.Equal(10, _slide.Value);
         }
 
