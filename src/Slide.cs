@@ -8,7 +8,7 @@ namespace ZendaRio.JY.GUI.Slider
     /// A slider control: a track with a tracker to drag, ticks, tick labels and text boxes that
     /// show and take the value. Its parts are internal, so it hands on their settings.
     /// </summary>
-    public class Slide : UserControl
+    public class Slide : Control
     {
         internal TextBox textBox1;
         internal TextBox textBox2;

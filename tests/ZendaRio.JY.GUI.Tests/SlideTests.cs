@@ -208,6 +208,15 @@ namespace ZendaRio.JY.GUI.Tests
         {
             Mouse("OnMouseDown", new PointF(1, _slide.Height - 1));
             Assert.True(_slide.Focused);
+            // A press on the track takes the focus back from a value box that had it.
+            _slide.TextBoxStyle = TickStyle.Both;
+            Application.DoEvents();
+            _slide.textBox1.Focus();
+            Assert.True(_slide.textBox1.Focused);
+            RectangleF track = _slide.Track.PaintArea;
+            Mouse("OnMouseDown", new PointF(track.X, track.Y + track.Height / 2));
+            Mouse("OnMouseUp", PointF.Empty);
+            Assert.True(_slide.Focused);
             _slide.SmallChange = 0.5;
             _slide.LargeChange = 3;
             Assert.True((bool)Call(_slide, "IsInputKey", Keys.Left));
