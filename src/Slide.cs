@@ -160,7 +160,8 @@ namespace ZendaRio.JY.GUI.Slider
 
         /// <summary>
         /// Lays every part out again: the value text boxes take their room from the client area,
-        /// then the labels, then the ticks, and the rest is the track's.
+        /// less half a label at each end, then the labels, then the ticks, and the rest is the
+        /// track's.
         /// </summary>
         internal void ResizeAndRepaint()
         {
@@ -172,6 +173,19 @@ namespace ZendaRio.JY.GUI.Slider
             ValueTextBox.UpdateValue();
             TickText.UpdateLargestTextWidth();
             RectangleF drawArea = ClientRectangle;
+            // The end labels are centred on the ends of the tracker's travel, so half a label is
+            // kept free at each end of the axis.
+            if (TickText.TickTextStyle != TickStyle.None)
+            {
+                if (_orientation == Orientation.Horizontal)
+                {
+                    drawArea.Inflate(-TickText.LargestTextWidth / 2, 0);
+                }
+                else
+                {
+                    drawArea.Inflate(0, -Font.Height / 2f);
+                }
+            }
             RectangleF tickTextArea = ValueTextBox.GetPaintAreaExcludeSelf(drawArea);
             RectangleF tickArea = TickText.GetPaintAreaExcludeSelf(tickTextArea);
             RectangleF trackArea = Tick.GetPaintAreaExcludeSelf(tickArea);

@@ -58,6 +58,8 @@ namespace ZendaRio.JY.GUI.Slider
             _tickTextIndent = otherTickText._tickTextIndent;
         }
 
+        internal float LargestTextWidth { get { return _largestTextWidth; } }
+
         /// <summary>
         /// Measures the widest label in the slider's font; this runs before the layout, which
         /// reads the width.

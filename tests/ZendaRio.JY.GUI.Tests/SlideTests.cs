@@ -64,6 +64,13 @@ namespace ZendaRio.JY.GUI.Tests
                 Color fill = bitmap.GetPixel((int)(line.X + line.Width / 4), (int)(line.Y + line.Height / 2));
                 Assert.NotEqual(_slide.BackColor.ToArgb(), fill.ToArgb());
             }
+
+            // The end labels, centred on the ends of the travel, are drawn whole.
+            _slide.TextBoxStyle = TickStyle.None;
+            _slide.Min = -100;
+            RectangleF labels = _slide.TickText.PaintArea;
+            Assert.True(labels.Left - TextUtil.GetTextSize(_slide.Font, "-100").Width / 2 >= 0);
+            Assert.True(labels.Right + TextUtil.GetTextSize(_slide.Font, "10").Width / 2 <= _slide.ClientSize.Width);
         }
 
         [Fact]
@@ -105,6 +112,11 @@ namespace ZendaRio.JY.GUI.Tests
             Application.DoEvents();
             Assert.True(_slide.textBox2.Visible);
             Assert.True(_slide.textBox2.Top >= _slide.Track.TrackLine.PaintArea.Bottom);
+
+            _slide.Min = -100;
+            RectangleF labels = _slide.TickText.PaintArea;
+            Assert.True(labels.Top - _slide.Font.Height / 2f >= 0);
+            Assert.True(labels.Bottom + _slide.Font.Height / 2f <= _slide.ClientSize.Height);
         }
 
         [Fact]
