@@ -75,12 +75,12 @@ namespace ZendaRio.JY.GUI.Slider
             switch (Slide.Direction)
             {
                 case Direction.Normal:
-                    // The ratio uses the full paint width, not the tracker's travel, so it can
-                    // fall below 0 or above 1 when the mouse is outside; Value clamps it
-                    // afterwards.
-                    return (coordinate - PaintArea.X) / (double)PaintArea.Width;
+                    // The ratio runs along the travel of the tracker's centre, so the tracker stays
+                    // under the mouse. It can fall below 0 or above 1 when the mouse is past an
+                    // end; Value clamps it afterwards.
+                    return (coordinate - PaintArea.X - Tracker.TrackerSize.Width / 2.0) / (PaintArea.Width - Tracker.TrackerSize.Width);
                 case Direction.Reverse:
-                    return (PaintArea.Right - coordinate) / (double)PaintArea.Width;
+                    return (PaintArea.Right - Tracker.TrackerSize.Width / 2.0 - coordinate) / (PaintArea.Width - Tracker.TrackerSize.Width);
                 default:
                     throw new System.NotImplementedException();
             }

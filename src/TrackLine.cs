@@ -138,9 +138,13 @@ namespace ZendaRio.JY.GUI.Slider
         {
             base.DoSetPaintArea(paintArea);
 
+            _linePath?.Dispose();
             _linePath = GetLinePath();
             if(HasFill())
+            {
+                _fillRegion?.Dispose();
                 _fillRegion = GetFillRegion(); 
+            }
         }
 
         protected abstract Region GetFillRegion();

@@ -94,6 +94,7 @@ namespace ZendaRio.JY.GUI.Slider
         {
             base.DoSetPaintArea(paintArea);
 
+            _trackerPath?.Dispose();
             _trackerPath = GetTrackerPath();
         }
 

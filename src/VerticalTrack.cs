@@ -72,11 +72,11 @@ namespace ZendaRio.JY.GUI.Slider
             switch (Slide.Direction)
             {
                 case Direction.Normal:
-                    // Normal measures from the bottom edge, so a point above the top gives a ratio
-                    // above 1; Value clamps it.
-                    return (PaintArea.Bottom - coordinate) / (double)PaintArea.Height;
+                    // Normal measures up the travel of the tracker's centre from the bottom, so a
+                    // point above the top gives a ratio above 1; Value clamps it.
+                    return (PaintArea.Bottom - Tracker.TrackerSize.Height / 2.0 - coordinate) / (PaintArea.Height - Tracker.TrackerSize.Height);
                 case Direction.Reverse:
-                    return (coordinate - PaintArea.Y) / (double)PaintArea.Height;
+                    return (coordinate - PaintArea.Y - Tracker.TrackerSize.Height / 2.0) / (PaintArea.Height - Tracker.TrackerSize.Height);
                 default:
                     throw new System.NotImplementedException();
             }
