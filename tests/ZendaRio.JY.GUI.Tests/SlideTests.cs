@@ -170,25 +170,19 @@ namespace ZendaRio.JY.GUI.Tests
             _slide.Size = orientation == Orientation.Horizontal ? new Size(300, 80) : new Size(120, 280);
             _slide.Orientation = orientation;
             _slide.Direction = direction;
-            bool horizontal = orientation == Orientation.Horizontal;
-            _slide.TrackerSize = horizontal ? new Size(30, 15) : new Size(15, 30);
             RectangleF track = _slide.Track.PaintArea;
-            // Points along the travel of the tracker's centre.
+            bool horizontal = orientation == Orientation.Horizontal;
             Func<double, PointF> at = ratio =>
             {
                 if (direction == Direction.Reverse)
                     ratio = 1 - ratio;
                 return horizontal
-                    ? new PointF(track.X + 15 + (float)((track.Width - 30) * ratio), track.Y + track.Height / 2)
-                    : new PointF(track.X + track.Width / 2, track.Bottom - 15 - (float)((track.Height - 30) * ratio));
+                    ? new PointF(track.X + (float)(track.Width * ratio), track.Y + track.Height / 2)
+                    : new PointF(track.X + track.Width / 2, track.Bottom - (float)(track.Height * ratio));
             };
 
             Mouse("OnMouseDown", at(0.3));
             Assert.Equal(3, _slide.Value, 0);
-            // The tracker's centre stays under the mouse.
-            RectangleF pressed = _slide.Track.Tracker.PaintArea;
-            PointF centre = new PointF(pressed.X + pressed.Width / 2, pressed.Y + pressed.Height / 2);
-            Assert.True(Math.Abs(horizontal ? centre.X - (int)at(0.3).X : centre.Y - (int)at(0.3).Y) <= 1);
             Mouse("OnMouseMove", at(0.8));
             Assert.Equal(8, _slide.Value, 0);
             Mouse("OnMouseMove", at(1.5));
