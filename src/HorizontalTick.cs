@@ -46,7 +46,7 @@ namespace ZendaRio.JY.GUI.Slider
 
             // The pen is kept in a field so the helper methods can use it. It is disposed at the
             // end of the using block, so the helpers only work inside it.
-            _tickPen = new Pen(TickColor, 1);
+            _tickPen = new Pen(TickColor, _thickness);
             using (_tickPen)
             {
                 PaintTopTicks(g, PaintArea);

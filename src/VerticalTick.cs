@@ -44,7 +44,7 @@ namespace ZendaRio.JY.GUI.Slider
         {
             g.SmoothingMode = SmoothingMode.HighQuality;
 
-            _tickPen = new Pen(TickColor, 1);
+            _tickPen = new Pen(TickColor, _thickness);
             using (_tickPen)
             {
                 PaintLeftTicks(g, PaintArea);
