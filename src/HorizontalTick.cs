@@ -77,27 +77,27 @@ namespace ZendaRio.JY.GUI.Slider
         private void PaintTicks(Graphics g, float x, float y, float width, bool drawFromBottom)
         {
             float stepValueX = width / Slide.NumberOfDivisions;
-            float medium_numStep = stepValueX / _numberOfMediumDivisions;
-            float small_numStep = medium_numStep / _numberOfSmallDivisions;
+            float mediumStep = stepValueX / _numberOfMediumDivisions;
+            float smallStep = mediumStep / _numberOfSmallDivisions;
 
             for (int i = 0; i < Slide.NumberOfDivisions; i++)
             {
-                float large_temX = x + stepValueX * i;
-                PaintLargeTick(g, large_temX, y);
+                float largeX = x + stepValueX * i;
+                PaintLargeTick(g, largeX, y);
 
                 for (int j = 0; j < _numberOfMediumDivisions; j++)
                 {
-                    float medium_temX = large_temX + medium_numStep * j;
+                    float mediumX = largeX + mediumStep * j;
 
                     // Index 0 is skipped because a large tick already sits at that position.
                     if (j != 0)
-                        PaintMediumTick(g, medium_temX, y, drawFromBottom);
+                        PaintMediumTick(g, mediumX, y, drawFromBottom);
 
                     for (int k = 1; k < _numberOfSmallDivisions; k++)
                     {
-                        float small_temX = medium_temX + small_numStep * k;
+                        float smallX = mediumX + smallStep * k;
 
-                        PaintSmallTick(g, small_temX, y, drawFromBottom);
+                        PaintSmallTick(g, smallX, y, drawFromBottom);
                     }
                 }
             }

@@ -73,26 +73,26 @@ namespace ZendaRio.JY.GUI.Slider
         private void PaintTicks(Graphics g, float x, float y, float height, bool drawFromRight)
         {
             float stepValueY = height / Slide.NumberOfDivisions;
-            float medium_numStep = stepValueY / _numberOfMediumDivisions;
-            float small_numStep = medium_numStep / _numberOfSmallDivisions;
+            float mediumStep = stepValueY / _numberOfMediumDivisions;
+            float smallStep = mediumStep / _numberOfSmallDivisions;
 
             for (int i = 0; i < Slide.NumberOfDivisions; i++)
             {
-                float large_temY = y + stepValueY * i;
-                PaintLargeTick(g, x, large_temY);
+                float largeY = y + stepValueY * i;
+                PaintLargeTick(g, x, largeY);
 
                 for (int j = 0; j < _numberOfMediumDivisions; j++)
                 {
-                    float medium_temY = large_temY + medium_numStep * j;
+                    float mediumY = largeY + mediumStep * j;
 
                     if (j != 0)
-                        PaintMediumTick(g, x, medium_temY, drawFromRight);
+                        PaintMediumTick(g, x, mediumY, drawFromRight);
 
                     for (int k = 1; k < _numberOfSmallDivisions; k++)
                     {
-                        float small_temY = medium_temY + small_numStep * k;
+                        float smallY = mediumY + smallStep * k;
 
-                        PaintSmallTick(g, x, small_temY, drawFromRight);
+                        PaintSmallTick(g, x, smallY, drawFromRight);
                     }
                 }
             }
