@@ -100,11 +100,11 @@ namespace ZendaRio.JY.GUI.Slider
                 // The straight part runs between the two arcs, which are inset by half the height,
                 // one corner radius, at each end.
                 g.DrawLine(pen, rect.X + rect.Height / 2, rect.Bottom, rect.Right - rect.Height / 2, rect.Bottom);
-                RectangleF lefttopCorner = new RectangleF(rect.X, rect.Y, rect.Height, rect.Height);
-                RectangleF righttopCorner = new RectangleF(rect.Right - rect.Height, rect.Y, rect.Height, rect.Height);
+                RectangleF leftCorner = new RectangleF(rect.X, rect.Y, rect.Height, rect.Height);
+                RectangleF rightCorner = new RectangleF(rect.Right - rect.Height, rect.Y, rect.Height, rect.Height);
 
-                g.DrawArc(pen, lefttopCorner, 90, 90);
-                g.DrawArc(pen, righttopCorner, 0, 90);
+                g.DrawArc(pen, leftCorner, 90, 90);
+                g.DrawArc(pen, rightCorner, 0, 90);
             }
         }
 
@@ -122,11 +122,11 @@ namespace ZendaRio.JY.GUI.Slider
                 using (Pen pen = new Pen(Color.FromArgb((int)(_startAlpha * (_shadowLayers - i) / _shadowLayers), _mainShadowColor), penWidth))
                 {
                     g.DrawLine(pen, rect.X + rect.Height / 2, rect.Y, rect.Right - rect.Height / 2, rect.Y);
-                    RectangleF lefttopCorner = new RectangleF(rect.X, rect.Y, rect.Height, rect.Height);
-                    RectangleF righttopCorner = new RectangleF(rect.Right - rect.Height, rect.Y, rect.Height, rect.Height);
+                    RectangleF leftCorner = new RectangleF(rect.X, rect.Y, rect.Height, rect.Height);
+                    RectangleF rightCorner = new RectangleF(rect.Right - rect.Height, rect.Y, rect.Height, rect.Height);
 
-                    g.DrawArc(pen, lefttopCorner, 180, 90);
-                    g.DrawArc(pen, righttopCorner, -90, 90);
+                    g.DrawArc(pen, leftCorner, 180, 90);
+                    g.DrawArc(pen, rightCorner, -90, 90);
                 }
                 // Each layer steps one pen width further into the pill.
                 rect = RectangleF.Inflate(rect, 0f, -penWidth);

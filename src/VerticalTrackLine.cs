@@ -101,11 +101,11 @@ namespace ZendaRio.JY.GUI.Slider
                 // The straight part runs between end arcs inset by half the width, one corner
                 // radius.
                 g.DrawLine(pen, rect.X, rect.Y + rect.Width / 2, rect.X, rect.Bottom - rect.Width / 2);
-                RectangleF lefttopCorner = new RectangleF(rect.X, rect.Y, rect.Width, rect.Width);
-                RectangleF righttopCorner = new RectangleF(rect.X, rect.Bottom - rect.Width, rect.Width, rect.Width);
+                RectangleF topCorner = new RectangleF(rect.X, rect.Y, rect.Width, rect.Width);
+                RectangleF bottomCorner = new RectangleF(rect.X, rect.Bottom - rect.Width, rect.Width, rect.Width);
 
-                g.DrawArc(pen, lefttopCorner, 180, 90);
-                g.DrawArc(pen, righttopCorner, 90, 90);
+                g.DrawArc(pen, topCorner, 180, 90);
+                g.DrawArc(pen, bottomCorner, 90, 90);
             }
         }
 
@@ -122,11 +122,11 @@ namespace ZendaRio.JY.GUI.Slider
                 using (Pen pen = new Pen(Color.FromArgb((int)(_startAlpha * (_shadowLayers - i) / _shadowLayers), _mainShadowColor), penWidth))
                 {
                     g.DrawLine(pen, rect.Right, rect.Y + rect.Width / 2, rect.Right, rect.Bottom - rect.Width / 2);
-                    RectangleF lefttopCorner = new RectangleF(rect.Right - rect.Width, rect.Y, rect.Width, rect.Width);
-                    RectangleF righttopCorner = new RectangleF(rect.Right - rect.Width, rect.Bottom - rect.Width, rect.Width, rect.Width);
+                    RectangleF topCorner = new RectangleF(rect.Right - rect.Width, rect.Y, rect.Width, rect.Width);
+                    RectangleF bottomCorner = new RectangleF(rect.Right - rect.Width, rect.Bottom - rect.Width, rect.Width, rect.Width);
 
-                    g.DrawArc(pen, lefttopCorner, 270, 90);
-                    g.DrawArc(pen, righttopCorner, 0, 90);
+                    g.DrawArc(pen, topCorner, 270, 90);
+                    g.DrawArc(pen, bottomCorner, 0, 90);
                 }
                 // Each layer moves one pen width further in from both sides.
                 rect = RectangleF.Inflate(rect, -penWidth, 0f);
