@@ -66,8 +66,7 @@ namespace ZendaRio.JY.GUI.Slider
 
         protected override double GetRatioByPoint(Point point)
         {
-            int coordinate = point.X;
-            return GetRatioByDirection(coordinate);
+            return GetRatioByDirection(point.X);
         }
 
         private double GetRatioByDirection(int coordinate)

@@ -169,8 +169,7 @@ namespace ZendaRio.JY.GUI.Slider
 
         private void DragToNewValue(Point mouseLocation)
         {
-            double ratio = GetRatioByPoint(mouseLocation);
-            Slide.ValueComponent.SetValueByRatio(ratio);
+            Slide.ValueComponent.SetValueByRatio(GetRatioByPoint(mouseLocation));
         }
 
         /// <summary>

@@ -128,14 +128,12 @@ namespace ZendaRio.JY.GUI.Slider
 
         private int GetTextHeight()
         {
-            string valueText = GetValueText();
-            return (int)TextUtil.GetTextSize(_textBox1.Font, valueText).Height;
+            return TextUtil.GetTextSize(_textBox1.Font, GetValueText()).Height;
         }
 
         private int GetWidestTextWidth()
         {
-            double max = Slide.ValueComponent.Max;
-            return (int)TextUtil.GetTextSizeExactDecimals(_textBox1.Font, max, _textBoxDecimals).Width;
+            return TextUtil.GetTextSizeExactDecimals(_textBox1.Font, Slide.ValueComponent.Max, _textBoxDecimals).Width;
         }
 
         internal string GetValueText()
@@ -199,8 +197,7 @@ namespace ZendaRio.JY.GUI.Slider
 
         private void PaintTextBoxShadow(Graphics g, TextBox textBox)
         {
-            Rectangle rectangle = GetTextBoxRectangle(textBox);
-            SimpleShadow.Paint(g, rectangle);
+            SimpleShadow.Paint(g, GetTextBoxRectangle(textBox));
         }
 
         private void SetTextBoxesVisibility()

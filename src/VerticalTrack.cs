@@ -63,8 +63,7 @@ namespace ZendaRio.JY.GUI.Slider
 
         protected override double GetRatioByPoint(Point point)
         {
-            int coordinate = point.Y;
-            return GetRatioByDirection(coordinate);
+            return GetRatioByDirection(point.Y);
         }
 
         private double GetRatioByDirection(int coordinate)

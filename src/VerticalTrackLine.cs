@@ -42,9 +42,7 @@ namespace ZendaRio.JY.GUI.Slider
         private Region GetBottomToTopFillRegion(float height)
         {
             // The rectangle is anchored to the bottom edge so the fill rises as the value grows.
-            RectangleF rect = new RectangleF(PaintArea.X, PaintArea.Bottom - height, PaintArea.Width, height);
-
-            Region newFillArea = new Region(rect);
+            Region newFillArea = new Region(new RectangleF(PaintArea.X, PaintArea.Bottom - height, PaintArea.Width, height));
 
             // The intersection with the pill path keeps the fill inside the rounded ends.
             newFillArea.Intersect(_linePath);
