@@ -74,7 +74,7 @@ namespace ZendaRio.JY.GUI.Slider
 
         public ValueTextBox(Slide slide) : base(slide)
         {
-            InitializeTextBoxsFont();
+            InitializeTextBoxesFont();
             UpdateValue();
         }
 
@@ -89,7 +89,7 @@ namespace ZendaRio.JY.GUI.Slider
             this._textBoxIndent = otherValueTextBox._textBoxIndent;
         }
 
-        private void InitializeTextBoxsFont()
+        private void InitializeTextBoxesFont()
         {
             _textBox1.Font = new Font("Verdana", 8.25F, FontStyle.Regular);
             _textBox2.Font = new Font("Verdana", 8.25F, FontStyle.Regular);
