@@ -39,7 +39,7 @@ namespace ZendaRio.JY.GUI.EasyChartXColorScheme
                         var message = JsonConvert.DeserializeObject<WebMessage>(ev.WebMessageAsJson);
                         // Scheme stays null when the form is closed without a message from the
                         // page.
-                        Scheme = message.CreateSchema();
+                        Scheme = message.CreateScheme();
                         this.Close();
                     };
                 }
@@ -151,7 +151,7 @@ namespace ZendaRio.JY.GUI.EasyChartXColorScheme
             /// Each string goes through ColorTranslator.FromHtml, so "#FF0000" gives red, and each
             /// series color keeps its order.
             /// </summary>
-            public ColorScheme CreateSchema()
+            public ColorScheme CreateScheme()
             {
                 return new ColorScheme()
                 {
