@@ -62,7 +62,7 @@ namespace ZendaRio.JY.GUI.Slider
         }
 
         /// <summary>
-        /// Only the style and direction are copied, presumably when orientation is switched; hover
+        /// Only the style and direction are copied when the orientation is switched; hover
         /// and drag state start fresh.
         /// </summary>
         public Track(Slide slide, Track otherTrack) : base(slide)
